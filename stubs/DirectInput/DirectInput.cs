@@ -141,8 +141,11 @@ namespace Microsoft.DirectX.DirectInput
 
         public void Acquire()
         {
-            if (hkPadRecord.Find(DeviceInformation.InstanceGuid) == null)
+            hkPadRecord pad = hkPadRecord.Find(DeviceInformation.InstanceGuid);
+            if (pad == null)
                 throw new InputLostException();
+            m_pad = pad;
+            m_state = null;
             m_acquired = true;
         }
 

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("Microsoft.DirectX.DirectInput")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+26d0079f29ae218a8111927434d51f1a2d8e54e9")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+71f82efa5b0ed1fc64f912ce5419d3bc61448568")]
 [assembly: System.Reflection.AssemblyProductAttribute("Microsoft.DirectX.DirectInput")]
 [assembly: System.Reflection.AssemblyTitleAttribute("Microsoft.DirectX.DirectInput")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]

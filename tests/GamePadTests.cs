@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using LanroRen;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class GamePadTests : IDisposable
+{
+    private const string Pads = "controller 6f1d2b60-d5a0-11cf-bfc7-444553540000 Dual Stick Pad\nbuttons 12\nobjects X Y Z Rz Hat\n";
+    private string m_padFile = Path.GetTempFileName();
+    private string m_nodeFile = Path.GetTempFileName();
+    private StringWriter m_out = new StringWriter();
+    private Form m_form;
+    private hkGamePadEditor m_panel;
+
+    public GamePadTests()
+    {
+        typeof(hkMessagePump).GetField("m_receivers", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Collections.Generic.List<hkMessagePump.Callback>());
+        Environment.SetEnvironmentVariable("HK_GAMEPADS", m_padFile);
+        File.WriteAllText(m_nodeFile, "event Jump\nvariable Speed 0 1\nvariable Idle 0 1\nsetting Gamepad.DeadZone 0.125\n");
+        Console.SetOut(m_out);
+    }
+
+    public void Dispose()
+    {
+        if (m_form != null)
+            m_form.Dispose();
+    }
+
+    private hkGamepadConfig Start(string pads)
+    {
+        File.WriteAllText(m_padFile, pads);
+        m_form = hkProgram.Start(m_nodeFile);
+        m_form.Show();
+        m_panel = (hkGamePadEditor)hkLayoutManager.FindControl("Scratch Pad");
+        return (hkGamepadConfig)hkDataStore.Selections.Deref(0);
+    }
+
+    private T Find<T>(string name) where T : Control
+    {
+        return (T)m_panel.Controls.Find(name, true)[0];
+    }
+
+    private void Poll(string state)
+    {
+        File.WriteAllText(m_padFile, Pads + state);
+        m_panel.GetData(0);
+    }
+
+    private hkFloatVariable Var(hkGamepadConfig config, string name)
+    {
+        return (hkFloatVariable)config.ParentFile.Deref(0).Nodes.Find(n => n.Name == name);
+    }
+
+    [Fact]
+    public void EnumeratesControllersAndPicksTheFirstForAnEmptyConfig()
+    {
+        hkGamepadConfig config = Start(Pads);
+        Assert.Equal("Dual Stick Pad", Find<ComboBox>("comboBox1").Text);
+        Assert.Equal(14, config.ControlNames.Count);
+        Assert.Equal("XY idle", config.ControlNames[13]);
+        Assert.Equal(12, config.ButtonNames.Count);
+    }
+
+    [Fact]
+    public void NoControllerShowsGamepadNotFound()
+    {
+        Start("");
+        ComboBox combo = Find<ComboBox>("comboBox1");
+        Assert.Empty(combo.Items);
+        Assert.Equal(System.Drawing.Color.Red, combo.ForeColor);
+    }
+
+    [Fact]
+    public void LiveLabelsAreClippedToTheDeadZone()
+    {
+        Start(Pads);
+        // 40000 raw is about 221 of ±1000; minus the 125 dead zone gives 109.
+        Poll("X 40000\nY 34000\n");
+        Assert.Equal("109", Find<Label>("labelXAxis").Text);
+        Assert.Equal("0", Find<Label>("labelYAxis").Text);
+    }
+
+    [Fact]
+    public void ButtonEdgesSendTheBoundEventOncePerEdge()
+    {
+        hkGamepadConfig config = Start(Pads);
+        config.ButtonPressEvents.SetRef(3, config.ParentFile.Deref(0).Nodes.Find(n => n.Name == "Jump"));
+        Poll("pressed 3\n");
+        Poll("pressed 3\n");
+        Assert.Equal(1, m_out.ToString().Split('\n').Length - 1);
+        Assert.Contains("EventRequest Jump", m_out.ToString());
+    }
+
+    [Fact]
+    public void AxisWritesTheMappedValueWithComplementAndNegate()
+    {
+        hkGamepadConfig config = Start(Pads);
+        config.Variables.SetRef(0, Var(config, "Speed"));
+        Poll("X 65535\n");
+        Assert.StartsWith("Speed = 1\n", m_out.ToString().Replace("\r", ""));
+        config.ComplementChecklist[0] = true;
+        config.NegateChecklist[0] = true;
+        Poll("X 0\n");
+        Assert.Equal(-1.0, Var(config, "Speed").Value, 3);
+    }
+
+    [Fact]
+    public void AssignAndUnassignTheConfigToTheCharacter()
+    {
+        hkGamepadConfig config = Start(Pads);
+        Button assign = Find<Button>("assignToCharacterButton");
+        assign.PerformClick();
+        hkCharacter character = hkDataStore.CurrentCharacter.Deref(0);
+        Assert.Same(config, character.Gamepad.Deref(0));
+        Assert.True(character.UseGamepad);
+        assign.PerformClick();
+        Assert.Equal(0, character.Gamepad.RefCount);
+    }
+
+    [Fact]
+    public void RemoveButtonClearsTheVariableBinding()
+    {
+        hkGamepadConfig config = Start(Pads);
+        config.Variables.SetRef(0, Var(config, "Speed"));
+        DataGridView grid = Find<DataGridView>("variablesGrid");
+        grid.CurrentCell = grid[1, 0];
+        Find<Button>("button2").PerformClick();
+        Assert.Null(config.Variables.Deref(0));
+    }
+}
