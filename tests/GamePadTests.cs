@@ -131,4 +131,40 @@ public class GamePadTests : IDisposable
         Find<Button>("button2").PerformClick();
         Assert.Null(config.Variables.Deref(0));
     }
+
+    [Fact]
+    public void DeadZoneSettingIsReadOnConfigEdited()
+    {
+        Start(Pads);
+        hkDataStore.Config.SetValue("Gamepad.DeadZone", 0f);
+        hkMessagePump.Send(this, "ConfigEdited", null, null, null);
+        Poll("X 40000\n");
+        Assert.Equal("221", Find<Label>("labelXAxis").Text);
+    }
+
+    [Fact]
+    public void RecordingPollsForACharacterThatUsesTheGamepad()
+    {
+        Start(Pads);
+        Find<Button>("assignToCharacterButton").PerformClick();
+        Timer timer = (Timer)typeof(hkGamePadEditor).GetField("m_timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_panel);
+        hkMessagePump.Send(this, "PlaybackControlModeChange", "Recording", null, null);
+        Assert.True(timer.Enabled);
+        hkDataStore.CurrentCharacter.Deref(0).Gamepad.ClearRefs();
+        hkMessagePump.Send(this, "ObjectsDeleted", null, null, null);
+        Assert.False(timer.Enabled);
+    }
+
+    [Fact]
+    public void PickingAnEventInTheEllipsisBindsIt()
+    {
+        hkGamepadConfig config = Start(Pads);
+        CustomControls.hkObjectEllipsis ell = (CustomControls.hkObjectEllipsis)Find<CustomControls.hkDataGridView>("eventsGrid").GetControl(1, 2);
+        Timer pick = new Timer();
+        pick.Tick += delegate { pick.Stop(); ell.TheForm.Pick((hkIRefFileItem)ell.TheForm.List.Items[0]); };
+        pick.Start();
+        ell.ShowList();
+        Assert.Equal("Jump", config.ButtonPressEvents.Deref(2).Name);
+        Assert.Equal("Jump", ell.Text);
+    }
 }
