@@ -167,4 +167,30 @@ public class GamePadTests : IDisposable
         Assert.Equal("Jump", config.ButtonPressEvents.Deref(2).Name);
         Assert.Equal("Jump", ell.Text);
     }
+
+    [Fact]
+    public void SwitchingToAnIncompatibleDeviceRebindsOnOk()
+    {
+        string flight = "controller 9a4c7e10-2b3f-11d0-8c3a-444553540000 Flight Stick\nbuttons 10\nobjects X Y Rx Ry Slider Slider Hat Hat\n";
+        hkGamepadConfig config = Start(Pads + flight);
+        Timer answer = new Timer();
+        answer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != m_form)
+                {
+                    answer.Stop();
+                    f.DialogResult = DialogResult.OK;
+                    return;
+                }
+            }
+        };
+        answer.Start();
+        Find<ComboBox>("comboBox1").SelectedIndex = 1;
+        answer.Dispose();
+        Assert.Equal(new Guid("9a4c7e10-2b3f-11d0-8c3a-444553540000"), config.GamePadGuid);
+        Assert.Equal(10, config.ButtonNames.Count);
+        Assert.Contains("Slider1", config.ControlNames);
+    }
 }
