@@ -193,4 +193,25 @@ public class GamePadTests : IDisposable
         Assert.Equal(10, config.ButtonNames.Count);
         Assert.Contains("Slider1", config.ControlNames);
     }
+
+    [Fact]
+    public void RunControlPanelStartsControlExeWithJoyCpl()
+    {
+        Start(Pads);
+        string tests = Path.GetDirectoryName(typeof(GamePadTests).Assembly.Location);
+        Environment.CurrentDirectory = Path.Combine(tests, "../../../../src/bin/Debug/net48");
+        Find<Button>("button3").PerformClick();
+        System.Threading.Thread.Sleep(1000);
+        bool started = false;
+        foreach (string proc in Directory.GetDirectories("/proc"))
+        {
+            string cmd = File.Exists(proc + "/cmdline") ? File.ReadAllText(proc + "/cmdline") : "";
+            if (cmd.Contains("control.exe\0joy.cpl"))
+            {
+                started = true;
+                System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(proc))).Kill();
+            }
+        }
+        Assert.True(started);
+    }
 }
