@@ -214,4 +214,18 @@ public class GamePadTests : IDisposable
         }
         Assert.True(started);
     }
+
+    [Fact]
+    public void VariablePickerGreysOutOtherRowsVariables()
+    {
+        hkGamepadConfig config = Start(Pads);
+        config.Variables.SetRef(0, Var(config, "Speed"));
+        config.Variables.SetRef(1, Var(config, "Idle"));
+        CustomControls.hkObjectEllipsis ell = (CustomControls.hkObjectEllipsis)Find<CustomControls.hkDataGridView>("variablesGrid").GetControl(1, 1);
+        Timer pick = new Timer();
+        pick.Tick += delegate { pick.Stop(); ell.TheForm.Pick(Var(config, "Speed")); ell.TheForm.Close(); };
+        pick.Start();
+        ell.ShowList();
+        Assert.Same(Var(config, "Idle"), config.Variables.Deref(1));
+    }
 }
