@@ -20,7 +20,7 @@ public class GamePadTests : IDisposable
     {
         typeof(hkMessagePump).GetField("m_receivers", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new System.Collections.Generic.List<hkMessagePump.Callback>());
         Environment.SetEnvironmentVariable("HK_GAMEPADS", m_padFile);
-        File.WriteAllText(m_nodeFile, "event Jump\nvariable Speed 0 1\nvariable Idle 0 1\nsetting Gamepad.DeadZone 0.125\n");
+        File.WriteAllText(m_nodeFile, "event Jump\nvariable Speed 0 1\nvariable Idle 0 1\nvariable F 0 1\nvariable B 0 1\nvariable L 0 1\nvariable R 0 1\nsetting Gamepad.DeadZone 0.125\n");
         Console.SetOut(m_out);
     }
 
@@ -227,5 +227,22 @@ public class GamePadTests : IDisposable
         pick.Start();
         ell.ShowList();
         Assert.Same(Var(config, "Idle"), config.Variables.Deref(1));
+    }
+
+    [Fact]
+    public void HatDirectionsFollowTheirArcs()
+    {
+        hkGamepadConfig config = Start(Pads);
+        string[] names = { "F", "B", "L", "R" };
+        for (int i = 0; i < 4; i++)
+            config.Variables.SetRef(9 + i, Var(config, names[i]));
+        Poll("Hat0 4500\n");
+        Assert.Equal(0.707, Var(config, "F").Value, 3);
+        Assert.Equal(0.0, Var(config, "B").Value, 3);
+        Assert.Equal(0.0, Var(config, "L").Value, 3);
+        Assert.Equal(0.707, Var(config, "R").Value, 3);
+        Poll("Hat0 18000\n");
+        Assert.Equal(1.0, Var(config, "B").Value, 3);
+        Assert.Equal(0.0, Var(config, "R").Value, 3);
     }
 }
