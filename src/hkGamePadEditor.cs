@@ -1433,6 +1433,9 @@ namespace LanroRen
         private void POVMap(hkFloatVariable theVar, int povindex, int rowindex, float value)
         {
             hkGamepadConfig theGamepadConfig = GetGamepadConfig();
+            // A hat the device lacks has no rows to write.
+            if (rowindex == -1)
+                return;
             // A missing main-row variable skips only the main value; the direction rows below
             // still update.
             if (theVar != null)

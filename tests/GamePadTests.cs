@@ -10,6 +10,7 @@ using Xunit;
 public class GamePadTests : IDisposable
 {
     private const string Pads = "controller 6f1d2b60-d5a0-11cf-bfc7-444553540000 Dual Stick Pad\nbuttons 12\nobjects X Y Z Rz Hat\n";
+    private const string Flight = "controller 9a4c7e10-2b3f-11d0-8c3a-444553540000 Flight Stick\nbuttons 10\nobjects X Y Rx Ry Slider Slider Hat Hat\n";
     private string m_padFile = Path.GetTempFileName();
     private string m_nodeFile = Path.GetTempFileName();
     private StringWriter m_out = new StringWriter();
@@ -48,6 +49,31 @@ public class GamePadTests : IDisposable
     {
         File.WriteAllText(m_padFile, Pads + state);
         m_panel.GetData(0);
+    }
+
+    // Answers the next message box with the given result.
+    private void Answer(DialogResult result)
+    {
+        Timer answer = new Timer();
+        answer.Tick += delegate
+        {
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != m_form)
+                {
+                    answer.Dispose();
+                    f.DialogResult = result;
+                    return;
+                }
+            }
+        };
+        answer.Start();
+    }
+
+    // The variables' values rounded to two places, separated by spaces.
+    private string Values(hkGamepadConfig config, params string[] names)
+    {
+        return string.Join(" ", Array.ConvertAll(names, n => Var(config, n).Value.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture)));
     }
 
     private hkFloatVariable Var(hkGamepadConfig config, string name)
@@ -102,8 +128,10 @@ public class GamePadTests : IDisposable
         config.Variables.SetRef(0, Var(config, "Speed"));
         Poll("X 65535\n");
         Assert.StartsWith("Speed = 1\n", m_out.ToString().Replace("\r", ""));
-        config.ComplementChecklist[0] = true;
-        config.NegateChecklist[0] = true;
+        CustomControls.hkDataGridView grid = Find<CustomControls.hkDataGridView>("variablesGrid");
+        ((CheckBox)grid.GetControl(2, 0)).Checked = true;
+        ((CheckBox)grid.GetControl(3, 0)).Checked = true;
+        Assert.True(config.ComplementChecklist[0] && config.NegateChecklist[0]);
         Poll("X 0\n");
         Assert.Equal(-1.0, Var(config, "Speed").Value, 3);
     }
@@ -146,12 +174,21 @@ public class GamePadTests : IDisposable
     public void RecordingPollsForACharacterThatUsesTheGamepad()
     {
         Start(Pads);
-        Find<Button>("assignToCharacterButton").PerformClick();
         Timer timer = (Timer)typeof(hkGamePadEditor).GetField("m_timer1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_panel);
+        Find<Button>("assignToCharacterButton").PerformClick();
+        hkDataStore.Selections.ClearRefs();
+        hkDataStore.Selections.AddRef(hkDataStore.CurrentCharacter.Deref(0).RefEntryPoint);
+        hkMessagePump.Send(this, "SelectionChange", null, null, null);
+        Assert.False(timer.Enabled);
         hkMessagePump.Send(this, "PlaybackControlModeChange", "Recording", null, null);
+        Assert.True(timer.Enabled);
+        // Shown in the scratch pad, it goes on polling after recording.
+        hkMessagePump.Send(this, "PlaybackControlModeChange", "WaitingToPlayOrScrubCache", null, null);
         Assert.True(timer.Enabled);
         hkDataStore.CurrentCharacter.Deref(0).Gamepad.ClearRefs();
         hkMessagePump.Send(this, "ObjectsDeleted", null, null, null);
+        Assert.False(timer.Enabled);
+        hkMessagePump.Send(this, "PlaybackControlModeChange", "Recording", null, null);
         Assert.False(timer.Enabled);
     }
 
@@ -171,27 +208,89 @@ public class GamePadTests : IDisposable
     [Fact]
     public void SwitchingToAnIncompatibleDeviceRebindsOnOk()
     {
-        string flight = "controller 9a4c7e10-2b3f-11d0-8c3a-444553540000 Flight Stick\nbuttons 10\nobjects X Y Rx Ry Slider Slider Hat Hat\n";
-        hkGamepadConfig config = Start(Pads + flight);
-        Timer answer = new Timer();
-        answer.Tick += delegate
-        {
-            foreach (Form f in Application.OpenForms)
-            {
-                if (f != m_form)
-                {
-                    answer.Stop();
-                    f.DialogResult = DialogResult.OK;
-                    return;
-                }
-            }
-        };
-        answer.Start();
+        hkGamepadConfig config = Start(Pads + Flight);
+        config.Variables.SetRef(0, Var(config, "Speed"));
+        config.Variables.SetRef(6, Var(config, "F"));
+        config.Variables.SetRef(13, Var(config, "Idle"));
+        config.NegateChecklist[13] = true;
+        Answer(DialogResult.OK);
         Find<ComboBox>("comboBox1").SelectedIndex = 1;
-        answer.Dispose();
         Assert.Equal(new Guid("9a4c7e10-2b3f-11d0-8c3a-444553540000"), config.GamePadGuid);
         Assert.Equal(10, config.ButtonNames.Count);
         Assert.Contains("Slider1", config.ControlNames);
+        // Rows follow their control names; ZAxis is gone and so is its binding.
+        int idle = config.ControlNames.IndexOf("XY idle");
+        Assert.Same(Var(config, "Speed"), config.Variables.Deref(0));
+        Assert.Same(Var(config, "Idle"), config.Variables.Deref(idle));
+        Assert.True(config.NegateChecklist[idle]);
+        Assert.Null(config.Variables.Deref(6));
+    }
+
+    [Fact]
+    public void CancellingTheSwitchKeepsTheDevice()
+    {
+        hkGamepadConfig config = Start(Pads + Flight);
+        Answer(DialogResult.Cancel);
+        ComboBox combo = Find<ComboBox>("comboBox1");
+        combo.SelectedIndex = 1;
+        Assert.Equal(new Guid("6f1d2b60-d5a0-11cf-bfc7-444553540000"), config.GamePadGuid);
+        Assert.Equal(0, combo.SelectedIndex);
+    }
+
+    [Fact]
+    public void AnotherPadIsTakenOnlyWhenItsLayoutFits()
+    {
+        hkGamepadConfig config = Start(Pads);
+        config.Variables.SetRef(0, Var(config, "Speed"));
+        File.WriteAllText(m_padFile, Flight);
+        hkMessagePump.Send(this, "SelectionChange", null, null, null);
+        Assert.Equal("Compatible Gamepad Not Found", Find<ComboBox>("comboBox1").Text);
+        Assert.False(Find<DataGridView>("variablesGrid").Visible);
+        File.WriteAllText(m_padFile, Pads.Replace("6f1d2b60", "0badf00d"));
+        hkMessagePump.Send(this, "SelectionChange", null, null, null);
+        Assert.Equal(new Guid("0badf00d-d5a0-11cf-bfc7-444553540000"), config.GamePadGuid);
+        Assert.True(Find<DataGridView>("variablesGrid").Visible);
+        Assert.Same(Var(config, "Speed"), config.Variables.Deref(0));
+    }
+
+    [Fact]
+    public void DeleteKeyInTheEventsGridRemovesTheEvent()
+    {
+        hkGamepadConfig config = Start(Pads);
+        config.ButtonReleaseEvents.SetRef(4, config.ParentFile.Deref(0).Nodes.Find(n => n.Name == "Jump"));
+        CustomControls.hkDataGridView grid = Find<CustomControls.hkDataGridView>("eventsGrid");
+        grid.CurrentCell = grid[2, 4];
+        m_form.Activate();
+        grid.GetControl(2, 4).Controls[0].Focus();
+        Assert.Equal(true, hkMessagePump.Send(this, "KeyDown", new KeyEventArgs(Keys.Delete), null, null));
+        Assert.Null(config.ButtonReleaseEvents.Deref(4));
+    }
+
+    [Fact]
+    public void StickDirectionsAndXYIdle()
+    {
+        hkGamepadConfig config = Start(Pads);
+        string[] names = { "R", "L", "", "F", "B" };
+        for (int i = 0; i < 5; i++)
+            if (names[i] != "")
+                config.Variables.SetRef(1 + i, Var(config, names[i]));
+        config.Variables.SetRef(13, Var(config, "Idle"));
+        Poll("X 65535\nY 0\n");
+        Assert.Equal("1 0 1 0 0", Values(config, "R", "L", "F", "B", "Idle"));
+        Poll("X 16384\nY 49151\n");
+        Assert.Equal("0 0.43 0 0.43 0.57", Values(config, "R", "L", "F", "B", "Idle"));
+        Poll("");
+        Assert.Equal("1", Values(config, "Idle"));
+    }
+
+    [Fact]
+    public void SlidersAreMappedWithoutTheDeadZone()
+    {
+        hkGamepadConfig config = Start(Flight);
+        config.Variables.SetRef(config.ControlNames.IndexOf("Slider1"), Var(config, "Speed"));
+        File.WriteAllText(m_padFile, Flight + "Slider1 40000\n");
+        m_panel.GetData(0);
+        Assert.Equal("0.61", Values(config, "Speed"));
     }
 
     [Fact]
@@ -237,12 +336,8 @@ public class GamePadTests : IDisposable
         for (int i = 0; i < 4; i++)
             config.Variables.SetRef(9 + i, Var(config, names[i]));
         Poll("Hat0 4500\n");
-        Assert.Equal(0.707, Var(config, "F").Value, 3);
-        Assert.Equal(0.0, Var(config, "B").Value, 3);
-        Assert.Equal(0.0, Var(config, "L").Value, 3);
-        Assert.Equal(0.707, Var(config, "R").Value, 3);
+        Assert.Equal("0.71 0 0 0.71", Values(config, names));
         Poll("Hat0 18000\n");
-        Assert.Equal(1.0, Var(config, "B").Value, 3);
-        Assert.Equal(0.0, Var(config, "R").Value, 3);
+        Assert.Equal("0 1 0 0", Values(config, names));
     }
 }
