@@ -41,7 +41,7 @@ namespace LanroRen
 
             Form form = new Form();
             form.Text = "Gamepad - " + file.Name;
-            form.Size = new System.Drawing.Size(800, 760);
+            form.Size = new System.Drawing.Size(1000, 800);
             form.KeyPreview = true;
             form.KeyDown += delegate(object sender, KeyEventArgs e)
             {
