@@ -177,7 +177,12 @@ namespace LanroRen
             if (gamepadConfig == null) return false;
 
             // Cleared first so a repeated call does not list a device twice, and so a previous
-            // index cannot survive after the device is unplugged.
+            // index cannot survive after the device is unplugged. The devices of the last
+            // enumeration are released first, since new ones are created below.
+            foreach (Device oldPad in m_gamePads)
+            {
+                oldPad.Dispose();
+            }
             m_gamePads.Clear();
             bool found = false;
             // Always true here, so the remap below runs whenever a device is picked.

@@ -113,7 +113,7 @@ namespace Microsoft.DirectX.DirectInput
         }
     }
 
-    public class Device
+    public class Device : IDisposable
     {
         private hkPadRecord m_pad;
         private bool m_acquired;
@@ -147,6 +147,12 @@ namespace Microsoft.DirectX.DirectInput
             m_pad = pad;
             m_state = null;
             m_acquired = true;
+        }
+
+        // Holds no handle of its own; a disposed device reads as not acquired.
+        public void Dispose()
+        {
+            m_acquired = false;
         }
 
         public void Poll()
