@@ -329,7 +329,7 @@ namespace LanroRen
             {
                 // For axes that are returned, set the DIPROP_RANGE property for the
                 // enumerated axis in order to scale min/max values
-                if (0 != (int)(d.ObjectId & (int)DeviceObjectTypeFlags.Axis))
+                if (0 != (d.ObjectId & (int)DeviceObjectTypeFlags.Axis))
                 {
                     // After this call, for example, a stick held fully left reads -1000 and a
                     // centred stick reads about 0, whatever the hardware's native units are.
@@ -1130,7 +1130,7 @@ namespace LanroRen
             // example, they say max acceptable value is 50, min is 0.) for complement (min is 50
             // and max is zero, rather than the other way around), we treat it as a negative number
             // (-50 is the min and 0 is the max, and the numbers negated)
-            val = (float)(varStart * (axisRange - value) + varEnd * (axisRange + value)) / (2 * axisRange);
+            val = (varStart * (axisRange - value) + varEnd * (axisRange + value)) / (2 * axisRange);
 
             // if the complement check box is checked, subtract the value from the max
             // in effect, if the value was really a negative value, this will make it positive (for example (max 0, min -50) -> (max 50, min 0);
@@ -1294,7 +1294,7 @@ namespace LanroRen
         private float PlusMap(int rowindex, float value, float varMin, float varMax, int axisRange)
         {
             hkGamepadConfig theGamepadConfig = GetGamepadConfig();
-            float val = (float)(varMin + (value) * (varMax - varMin) / axisRange);
+            float val = varMin + value * (varMax - varMin) / axisRange;
             // A negative reading returns varMin directly, without the complement and negate steps,
             // so the idle side of a split axis always rests at its minimum.
             if (value < 0)
@@ -1326,7 +1326,7 @@ namespace LanroRen
         private float NegativeMap(int rowindex, float value, float varMin, float varMax, int axisRange)
         {
             hkGamepadConfig theGamepadConfig = GetGamepadConfig();
-            float val = (float)(varMin + (value)*(varMax - varMin) / (-axisRange));
+            float val = varMin + value * (varMax - varMin) / -axisRange;
             // A positive reading returns varMin without the flag steps. Zero is computed normally
             // and also gives varMin.
             if (value > 0)
@@ -1362,7 +1362,7 @@ namespace LanroRen
             float val = 0;
             // Readings above 100 are treated as hundredths of a degree, so 9000 becomes 90.
             // Readings of 100 or less are used as degrees as they are.
-            float povTmp = value > 100 ? ((float)(value) / 100) : (float)(value);
+            float povTmp = value > 100 ? value / 100 : value;
             float radians = (float)(povTmp * Math.PI) / 180;
 
             // The direction cases multiply a cosine or sine by the range width, not offset by
@@ -1400,7 +1400,7 @@ namespace LanroRen
                     {
                         // Example for a range 0 to 1: 9000 gives 0 + 90·1/360 = 0.25, and 27000
                         // gives 0.75.
-                        val = (float)(varStart + (povTmp) * (varEnd - varStart) / (360));
+                        val = varStart + povTmp * (varEnd - varStart) / 360;
                     }
                     else
                     {
@@ -2020,7 +2020,7 @@ namespace LanroRen
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("control.exe", "joy.cpl");
+            Process.Start("control.exe", "joy.cpl");
         }
 
         /// <summary>
