@@ -133,8 +133,7 @@ namespace LanroRen
             hkCharacter theChar = hkDataStore.CurrentCharacter.QuickDeref(0);
             if (theChar == null) return null;
 
-            hkGamepadConfig theConfig = theChar.Gamepad.QuickDeref(0);
-            return theConfig;
+            return theChar.Gamepad.QuickDeref(0);
         }
 
         /// <summary>
@@ -649,17 +648,12 @@ namespace LanroRen
             }
 
             hkFloatVariable theVar = null;
-            // Every axis uses the same -1000 to 1000 range that UpdateControls set.
-            int thisAxisRange = m_axisRange;            
-            int varStart;
-            int rowIndex;
 
             // The index is -1 when the device lacks this control, and theVar then stays null.
-            rowIndex = theGamepadConfig.ControlNames.IndexOf(ctrl);
+            int rowIndex = theGamepadConfig.ControlNames.IndexOf(ctrl);
             if (rowIndex != -1)
             {
-                varStart = rowIndex;
-                theVar = theGamepadConfig.Variables.QuickDeref(varStart);
+                theVar = theGamepadConfig.Variables.QuickDeref(rowIndex);
             }
 
             // Fetched once here because the slider and hat cases below index into these arrays.
@@ -677,7 +671,7 @@ namespace LanroRen
 
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                         // Zero is handled separately because the "#.##" format prints nothing for
                         // 0. Other values lose their leading zero, for example 0.75 shows as
@@ -688,7 +682,7 @@ namespace LanroRen
                     // This runs even when the main X row has no variable, because the Right and
                     // Left rows have their own bindings. Its labels show the clipped reading split
                     // by sign.
-                    HandleNegativePositiveMap(theVar, rowIndex, val, thisAxisRange, "x");
+                    HandleNegativePositiveMap(theVar, rowIndex, val, m_axisRange, "x");
                     break;
 
                 case "YAxis":
@@ -696,13 +690,13 @@ namespace LanroRen
 
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                         yAxisVar_label.Text = theVar.Value == 0 ? "0" : theVar.Value.ToString("#.##");
                     }
                     // "y" swaps the sign roles inside HandleNegativePositiveMap, so negative Y
                     // readings feed the Forward row.
-                    HandleNegativePositiveMap(theVar, rowIndex, val, thisAxisRange, "y");
+                    HandleNegativePositiveMap(theVar, rowIndex, val, m_axisRange, "y");
                     break;
 
                 case "ZAxis":
@@ -710,7 +704,7 @@ namespace LanroRen
 
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                         zAxisVar_label.Text = theVar.Value == 0 ? "0" : theVar.Value.ToString("#.##");
                     }
@@ -721,7 +715,7 @@ namespace LanroRen
 
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                         RxAxisVar_label.Text = theVar.Value == 0 ? "0" : theVar.Value.ToString("#.##");
                     }
@@ -732,7 +726,7 @@ namespace LanroRen
 
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                         RyAxisVar_label.Text = theVar.Value == 0 ? "0" : theVar.Value.ToString("#.##");
                     }
@@ -743,7 +737,7 @@ namespace LanroRen
 
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, val, theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                         RzAxisVar_label.Text = theVar.Value == 0 ? "0" : theVar.Value.ToString("#.##");
                     }
@@ -754,7 +748,7 @@ namespace LanroRen
                     {
                         // Sliders are not dead-zone clipped. The raw reading is mapped with the
                         // same ±1000 range as the axes.
-                        theVar.Value = ValueMap(rowIndex, slider[0], theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, slider[0], theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                     }
                     break;
@@ -762,7 +756,7 @@ namespace LanroRen
                 case "Slider1":
                     if (theVar != null)
                     {
-                        theVar.Value = ValueMap(rowIndex, slider[1], theVar.MinFloatValue, theVar.MaxFloatValue, thisAxisRange);
+                        theVar.Value = ValueMap(rowIndex, slider[1], theVar.MinFloatValue, theVar.MaxFloatValue, m_axisRange);
                         theVar.PushCurrentValue();
                     }
                     break;
@@ -881,7 +875,6 @@ namespace LanroRen
             labelXRotation.Text = (ClipToDeadZone(m_state.Rx)).ToString();
             labelYRotation.Text = (ClipToDeadZone(m_state.Ry)).ToString();
             labelZRotation.Text = (ClipToDeadZone(m_state.Rz)).ToString();
-            int[] slider = m_state.GetSlider();
             int[] pov = m_state.GetPointOfView();
             labelPOV0.Text = (pov[0]).ToString();
 
@@ -919,8 +912,6 @@ namespace LanroRen
 
             // Undo recording is off because controlNames may be the config's own list.
             hkUndoSystem.Disable();
-            int[] pov = m_state.GetPointOfView();
-            int[] slider = m_state.GetSlider();
 
             // The Contains test means a second object reporting the X type adds nothing more.
             if ((ObjectTypeGuid.XAxis == d.ObjectType) &&
@@ -1299,8 +1290,7 @@ namespace LanroRen
             // so the idle side of a split axis always rests at its minimum.
             if (value < 0)
             {
-                val = varMin;
-                return val;
+                return varMin;
             }
 
             // if the complement check box is checked, subtract the value from the max
@@ -1331,8 +1321,7 @@ namespace LanroRen
             // and also gives varMin.
             if (value > 0)
             {
-                val = varMin;
-                return val;
+                return varMin;
             }
 
             // if the complement check box is checked, subtract the value from the max
@@ -1774,8 +1763,7 @@ namespace LanroRen
                 return;
             }
 
-            Device gamDev = m_gamePads[m_currentGamePad];
-            int btnCount = gamDev.Caps.NumberButtons;
+            int btnCount = m_gamePads[m_currentGamePad].Caps.NumberButtons;
             comboBox1.SelectedIndex = m_currentGamePad;
             bool firstTime = false;
 
