@@ -223,9 +223,9 @@ namespace LanroRen
             if (m_currentGamePad == -1)
             {
                 // the previous assigned GamePad wasn't found, see if we have another match
-                for (int I = 0; I < m_gamePads.Count; I++)
+                for (int i = 0; i < m_gamePads.Count; i++)
                 {
-                    Device device = m_gamePads[I];
+                    Device device = m_gamePads[i];
 
                     // no configuration? accept the first device we see
                     if (((gamepadConfig.ControlNames.Count == 0) &&
@@ -234,7 +234,7 @@ namespace LanroRen
                         CheckDeviceCompatibilityWithConfig(device, gamepadConfig))
                     {
                         // let this be the new GamePad
-                        m_currentGamePad = I;
+                        m_currentGamePad = i;
                         break;
                     }
                 }
@@ -879,18 +879,18 @@ namespace LanroRen
             labelPOV0.Text = (pov[0]).ToString();
 
             byte[] buttons = m_state.GetButtons();
-            int BtnNum = 0;
+            int buttonNumber = 0;
             // Builds a string of held buttons, for example "01 10 " when buttons 1 and 10 are
             // down. With none held the string stays null, and the label ends up empty.
             foreach (byte button in buttons)
             {
                 if ((button & 0x80) != 0)
                 {
-                    // BtnNum counts every entry in the state's button array, not only the buttons
+                    // buttonNumber counts every entry in the state's button array, not only the buttons
                     // the device has.
-                    buttonString += BtnNum.ToString("00 ");
+                    buttonString += buttonNumber.ToString("00 ");
                 }
-                BtnNum++;
+                buttonNumber++;
             }
             labelButtons.Text = buttonString;
         }
@@ -1187,7 +1187,7 @@ namespace LanroRen
             // Offsets follow the name order from UpdateControlNames: the positive-side name first,
             // then the other.
             int plusOffset = rowindex + 1;
-            int negateOffset = rowindex + 2;
+            int negativeOffset = rowindex + 2;
             int posDisp = 0;
             int negDisp = 0;
 
@@ -1247,28 +1247,28 @@ namespace LanroRen
                 }
             }
 
-            hkFloatVariable negateVar = theGamepadConfig.Variables.QuickDeref(negateOffset);
-            if (negateVar != null)
+            hkFloatVariable negativeVar = theGamepadConfig.Variables.QuickDeref(negativeOffset);
+            if (negativeVar != null)
             {
                 if (axis == "x")
                 {
-                    negateVar.Value = NegativeMap(negateOffset, value, negateVar.MinFloatValue, negateVar.MaxFloatValue, axisRange);
-                    negateVar.PushCurrentValue();
-                    if (negateVar.Value != 0) m_idleCurX = negateVar.Value;
-                    xLeftVar_label.Text = negateVar.Value == 0 ? "0" : negateVar.Value.ToString("#.##");
+                    negativeVar.Value = NegativeMap(negativeOffset, value, negativeVar.MinFloatValue, negativeVar.MaxFloatValue, axisRange);
+                    negativeVar.PushCurrentValue();
+                    if (negativeVar.Value != 0) m_idleCurX = negativeVar.Value;
+                    xLeftVar_label.Text = negativeVar.Value == 0 ? "0" : negativeVar.Value.ToString("#.##");
                 }
                 else if (axis == "y")
                 {
-                    negateVar.Value = PlusMap(negateOffset, value, negateVar.MinFloatValue, negateVar.MaxFloatValue, axisRange);
-                    negateVar.PushCurrentValue();
-                    if (negateVar.Value != 0) m_idleCurY = negateVar.Value;
-                    yBackVar_label.Text = negateVar.Value == 0 ? "0" : negateVar.Value.ToString("#.##");
+                    negativeVar.Value = PlusMap(negativeOffset, value, negativeVar.MinFloatValue, negativeVar.MaxFloatValue, axisRange);
+                    negativeVar.PushCurrentValue();
+                    if (negativeVar.Value != 0) m_idleCurY = negativeVar.Value;
+                    yBackVar_label.Text = negativeVar.Value == 0 ? "0" : negativeVar.Value.ToString("#.##");
                 }
             }
 
             // The last row is XY idle because UpdateControls always appends it last.
             hkFloatVariable xyIdleVar = theGamepadConfig.Variables.QuickDeref(theGamepadConfig.ControlNames.Count - 1);
-            if ((xyIdleVar != null) && (plusVar != null) && (negateVar != null))
+            if ((xyIdleVar != null) && (plusVar != null) && (negativeVar != null))
             {
                 // Example: m_idleCurX 0.5 and m_idleCurY 0.2 give XY idle = 1 - 0.5 = 0.5. The
                 // stick fully pushed on a 0 to 1 range gives 0.
@@ -1351,8 +1351,8 @@ namespace LanroRen
             float val = 0;
             // Readings above 100 are treated as hundredths of a degree, so 9000 becomes 90.
             // Readings of 100 or less are used as degrees as they are.
-            float povTmp = value > 100 ? value / 100 : value;
-            float radians = (float)(povTmp * Math.PI) / 180;
+            float povDegrees = value > 100 ? value / 100 : value;
+            float radians = (float)(povDegrees * Math.PI) / 180;
 
             // The direction cases multiply a cosine or sine by the range width, not offset by
             // varStart. For a range 0 to 1 at 4500, forward is cos 45° ≈ 0.707, and at 9000 right
@@ -1389,7 +1389,7 @@ namespace LanroRen
                     {
                         // Example for a range 0 to 1: 9000 gives 0 + 90·1/360 = 0.25, and 27000
                         // gives 0.75.
-                        val = varStart + povTmp * (varEnd - varStart) / 360;
+                        val = varStart + povDegrees * (varEnd - varStart) / 360;
                     }
                     else
                     {
@@ -2022,7 +2022,7 @@ namespace LanroRen
         {
             hkGamepadConfig theGamepadConfig = GetGamepadConfigFromScratchpad();
 
-            int selectedAdpterIndex = comboBox1.SelectedIndex;
+            int selectedGamePadIndex = comboBox1.SelectedIndex;
             if (m_Initialized == true)
             {
                 // did we add or remove a gamepad?
@@ -2038,9 +2038,9 @@ namespace LanroRen
                     {
                         // Choosing the placeholder itself (index 0) and pressing OK changes
                         // nothing.
-                        if ((selectedAdpterIndex - 1 >= 0) && (selectedAdpterIndex - 1 < m_gamePads.Count))
+                        if ((selectedGamePadIndex - 1 >= 0) && (selectedGamePadIndex - 1 < m_gamePads.Count))
                         {
-                            theGamepadConfig.GamePadGuid = m_gamePads[selectedAdpterIndex - 1].DeviceInformation.InstanceGuid;
+                            theGamepadConfig.GamePadGuid = m_gamePads[selectedGamePadIndex - 1].DeviceInformation.InstanceGuid;
 
                             // repopulate the scratch pad with the new gamepad config
                             Populate();
@@ -2060,11 +2060,11 @@ namespace LanroRen
                 }
                 else
                 {
-                    if ((selectedAdpterIndex >= 0) && (selectedAdpterIndex < m_gamePads.Count))
+                    if ((selectedGamePadIndex >= 0) && (selectedGamePadIndex < m_gamePads.Count))
                     {
                         // A compatible pad is switched to without asking; its rows are realigned
                         // by name when Populate runs FindGamepads.
-                        if (CheckDeviceCompatibilityWithConfig(m_gamePads[selectedAdpterIndex], theGamepadConfig) == false)
+                        if (CheckDeviceCompatibilityWithConfig(m_gamePads[selectedGamePadIndex], theGamepadConfig) == false)
                         {
                             DialogResult result = MessageBox.Show("The gamepad you’ve chosen does not support the same controls as the previous gamepad.\nThe configuration will be updated to reflect the available controls.",
                                                     "Change Gamepad",
@@ -2083,7 +2083,7 @@ namespace LanroRen
                         }
                         // Populate's FindGamepads finds this GUID first, then rebuilds the names
                         // and remaps the rows.
-                        theGamepadConfig.GamePadGuid = m_gamePads[selectedAdpterIndex].DeviceInformation.InstanceGuid;
+                        theGamepadConfig.GamePadGuid = m_gamePads[selectedGamePadIndex].DeviceInformation.InstanceGuid;
 
                         Populate();
                         this.Parent.Focus();
