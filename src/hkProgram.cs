@@ -23,13 +23,13 @@ namespace LanroRen
             Dictionary<string, float> settings = new Dictionary<string, float>();
             foreach (string line in File.ReadAllLines(path))
             {
-                string[] w = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (w.Length > 1 && w[0] == "event")
-                    file.Add(new hkEvent(w[1]));
-                else if (w.Length > 3 && w[0] == "variable")
-                    file.Add(new hkFloatVariable(w[1], ParseFloat(w[2]), ParseFloat(w[3])));
-                else if (w.Length > 2 && w[0] == "setting")
-                    settings[w[1]] = ParseFloat(w[2]);
+                string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length > 1 && words[0] == "event")
+                    file.Add(new hkEvent(words[1]));
+                else if (words.Length > 3 && words[0] == "variable")
+                    file.Add(new hkFloatVariable(words[1], ParseFloat(words[2]), ParseFloat(words[3])));
+                else if (words.Length > 2 && words[0] == "setting")
+                    settings[words[1]] = ParseFloat(words[2]);
             }
             hkCharacter character = new hkCharacter("Character");
             file.Add(character);

@@ -245,57 +245,57 @@ namespace Microsoft.DirectX.DirectInput
             hkPadRecord pad = null;
             foreach (string line in File.ReadAllLines(path))
             {
-                string[] w = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-                if (w.Length == 0 || w[0].StartsWith("#"))
+                string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0 || words[0].StartsWith("#"))
                     continue;
-                if (w[0] == "controller")
+                if (words[0] == "controller")
                 {
                     pad = new hkPadRecord();
-                    pad.m_instance.InstanceGuid = new Guid(w[1]);
-                    pad.m_instance.InstanceName = string.Join(" ", w, 2, w.Length - 2);
+                    pad.m_instance.InstanceGuid = new Guid(words[1]);
+                    pad.m_instance.InstanceName = string.Join(" ", words, 2, words.Length - 2);
                     pads.Add(pad);
                 }
                 else if (pad == null)
                     continue;
-                else if (w[0] == "buttons")
-                    pad.m_buttonCount = int.Parse(w[1]);
-                else if (w[0] == "objects")
-                    pad.AddObjects(w);
-                else if (w[0] == "pressed")
+                else if (words[0] == "buttons")
+                    pad.m_buttonCount = int.Parse(words[1]);
+                else if (words[0] == "objects")
+                    pad.AddObjects(words);
+                else if (words[0] == "pressed")
                 {
-                    for (int i = 1; i < w.Length; i++)
-                        pad.m_pressed.Add(int.Parse(w[i]));
+                    for (int i = 1; i < words.Length; i++)
+                        pad.m_pressed.Add(int.Parse(words[i]));
                 }
-                else if (w.Length > 1)
-                    pad.m_values[w[0]] = int.Parse(w[1], CultureInfo.InvariantCulture);
+                else if (words.Length > 1)
+                    pad.m_values[words[0]] = int.Parse(words[1], CultureInfo.InvariantCulture);
             }
             return pads;
         }
 
         // Objects in enumeration order; ObjectId holds DirectInput's type bits and the instance.
-        private void AddObjects(string[] w)
+        private void AddObjects(string[] words)
         {
             string[] names = { "X", "Y", "Z", "Rx", "Ry", "Rz" };
             Guid[] types = { ObjectTypeGuid.XAxis, ObjectTypeGuid.YAxis, ObjectTypeGuid.ZAxis,
                              ObjectTypeGuid.RxAxis, ObjectTypeGuid.RyAxis, ObjectTypeGuid.RzAxis };
             int axes = 0, sliders = 0, hats = 0;
-            for (int i = 1; i < w.Length; i++)
+            for (int i = 1; i < words.Length; i++)
             {
                 DeviceObjectInstance d = new DeviceObjectInstance();
-                int axis = Array.IndexOf(names, w[i]);
+                int axis = Array.IndexOf(names, words[i]);
                 if (axis >= 0)
                 {
                     d.ObjectType = types[axis];
-                    d.m_token = w[i];
+                    d.m_token = words[i];
                     d.ObjectId = (int)DeviceObjectTypeFlags.Axis | (axes++ << 8);
                 }
-                else if (w[i] == "Slider")
+                else if (words[i] == "Slider")
                 {
                     d.ObjectType = ObjectTypeGuid.Slider;
                     d.m_token = "Slider" + sliders++;
                     d.ObjectId = (int)DeviceObjectTypeFlags.Axis | (axes++ << 8);
                 }
-                else if (w[i] == "Hat")
+                else if (words[i] == "Hat")
                 {
                     d.ObjectType = ObjectTypeGuid.PointOfView;
                     d.m_token = "Hat" + hats;

@@ -38,16 +38,16 @@ namespace LanroRen
             {
                 Device device = new Device(di.InstanceGuid);
                 device.Acquire();
-                JoystickState s = device.CurrentJoystickState;
+                JoystickState state = device.CurrentJoystickState;
                 string buttons = "";
-                byte[] pressed = s.GetButtons();
+                byte[] pressed = state.GetButtons();
                 for (int i = 0; i < device.Caps.NumberButtons; i++)
                 {
                     buttons += ((pressed[i] & 0x80) != 0) ? " " + i : "";
                 }
                 list.Items.Add(di.InstanceName + ": OK");
                 list.Items.Add(string.Format("    X {0} Y {1} Z {2} Rx {3} Ry {4} Rz {5} Sliders {6} Hats {7} Buttons{8}",
-                    s.X, s.Y, s.Z, s.Rx, s.Ry, s.Rz, string.Join(",", s.GetSlider()), string.Join(",", s.GetPointOfView()), buttons));
+                    state.X, state.Y, state.Z, state.Rx, state.Ry, state.Rz, string.Join(",", state.GetSlider()), string.Join(",", state.GetPointOfView()), buttons));
             }
         }
     }
