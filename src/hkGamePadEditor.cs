@@ -276,7 +276,7 @@ namespace LanroRen
                     // update the controls in the gamepad config, set the ranges, and update the controls list box
                     UpdateControls(gamepadConfig, device);
 
-                    if ((attemptRemap == true))
+                    if (attemptRemap == true)
                     {
                         // after we update the controls, we need to remap the rows of the variables datagridview to their controls
                         // since the control list may have changed order
@@ -869,14 +869,14 @@ namespace LanroRen
             string buttonString = null;
 
             // The raw-state column shows clipped values, so it matches what the mappers receive.
-            labelXAxis.Text = (ClipToDeadZone(m_state.X)).ToString();
-            labelYAxis.Text = (ClipToDeadZone(m_state.Y)).ToString();
-            labelZAxis.Text = (ClipToDeadZone(m_state.Z)).ToString();
-            labelXRotation.Text = (ClipToDeadZone(m_state.Rx)).ToString();
-            labelYRotation.Text = (ClipToDeadZone(m_state.Ry)).ToString();
-            labelZRotation.Text = (ClipToDeadZone(m_state.Rz)).ToString();
+            labelXAxis.Text = ClipToDeadZone(m_state.X).ToString();
+            labelYAxis.Text = ClipToDeadZone(m_state.Y).ToString();
+            labelZAxis.Text = ClipToDeadZone(m_state.Z).ToString();
+            labelXRotation.Text = ClipToDeadZone(m_state.Rx).ToString();
+            labelYRotation.Text = ClipToDeadZone(m_state.Ry).ToString();
+            labelZRotation.Text = ClipToDeadZone(m_state.Rz).ToString();
             int[] pov = m_state.GetPointOfView();
-            labelPOV0.Text = (pov[0]).ToString();
+            labelPOV0.Text = pov[0].ToString();
 
             byte[] buttons = m_state.GetButtons();
             int buttonNumber = 0;
@@ -1442,10 +1442,10 @@ namespace LanroRen
                 }
             }
 
-            hkFloatVariable povForwardVar = theGamepadConfig.Variables.QuickDeref((rowindex + 1));
-            hkFloatVariable povBackwardVar = theGamepadConfig.Variables.QuickDeref((rowindex + 2));
-            hkFloatVariable povLeftVar = theGamepadConfig.Variables.QuickDeref((rowindex + 3));
-            hkFloatVariable povRightVar = theGamepadConfig.Variables.QuickDeref((rowindex + 4));
+            hkFloatVariable povForwardVar = theGamepadConfig.Variables.QuickDeref(rowindex + 1);
+            hkFloatVariable povBackwardVar = theGamepadConfig.Variables.QuickDeref(rowindex + 2);
+            hkFloatVariable povLeftVar = theGamepadConfig.Variables.QuickDeref(rowindex + 3);
+            hkFloatVariable povRightVar = theGamepadConfig.Variables.QuickDeref(rowindex + 4);
 
             // Forward - 0-9000 and 27000-36000
             if (povForwardVar != null)
